@@ -1,0 +1,21 @@
+using System.Diagnostics;
+
+namespace DentalConfig.Utils
+{
+	/// <summary>
+	/// Starts the processes of the suite.
+	/// </summary>
+	public static class ProcessFactory
+	{
+		/// <summary>
+		/// Opens the file with the application that the system has for its type.
+		/// </summary>
+		public static void Start(string copyFile)
+		{
+			// Opening by file name starts the default application registered for the copy's
+			// extension.
+			ProcessStartInfo startInfo = new ProcessStartInfo(copyFile);
+			Process.Start(startInfo);
+		}
+	}
+}
