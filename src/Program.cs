@@ -78,7 +78,7 @@ namespace CopyAndOpen
 			{
 				// A trailing separator yields the input's name in that folder, e.g. "C:\x\out\"
 				// gives "C:\x\out\tmpl.png".
-				newPath = Path.Combine(outputDir, fileName + inputFileExtension);
+				newPath = Path.Combine(outputPath, fileName + inputFileExtension);
 			}
 			else
 			{
