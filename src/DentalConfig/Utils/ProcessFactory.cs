@@ -10,11 +10,11 @@ namespace DentalConfig.Utils
 		/// <summary>
 		/// Opens the file with the application that the system has for its type.
 		/// </summary>
-		public static void Start(string copyFile)
+		public static void Start(string fileName)
 		{
-			// Opening by file name starts the default application registered for the copy's
+			// Opening by file name starts the default application registered for the file's
 			// extension.
-			ProcessStartInfo startInfo = new ProcessStartInfo(copyFile);
+			ProcessStartInfo startInfo = new ProcessStartInfo(fileName);
 			Process.Start(startInfo);
 		}
 	}
