@@ -20,7 +20,7 @@ namespace CopyAndOpen
 			bool success = false;
 			try
 			{
-				DentalConfig.ConfigBase.Translation.Load(languageFile);
+				ConfigBase.Translation.Load(languageFile);
 				success = true;
 			}
 			catch
@@ -94,8 +94,8 @@ namespace CopyAndOpen
 			{
 				message = "Destination file {0} already exists.\r\nDo you want to overwrite this file?";
 				ConfigBase.Translation.TryTranslate("ConfirmOverwrite", ref message);
-				if ((MessageBox.Show(String.Format(message, newPath), ConfigBase.Translation["Confirmation"], 
-					System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Warning)) != System.Windows.MessageBoxResult.Yes)
+				if (MessageBox.Show(String.Format(message, newPath), ConfigBase.Translation["Confirmation"], 
+					System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Warning) != System.Windows.MessageBoxResult.Yes)
 				{
 					return;
 				}
@@ -138,10 +138,10 @@ namespace CopyAndOpen
 		{
 			if (!Path.IsPathRooted(path))
 			{
-				string apppath = ConfigBase.ApplicationSettings.AppDir;
+				string appPath = ConfigBase.ApplicationSettings.AppDir;
 				try
 				{
-					path = Path.Combine(apppath, path);
+					path = Path.Combine(appPath, path);
 				}
 				catch
 				{
